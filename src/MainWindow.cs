@@ -6,11 +6,68 @@ using Aspose.Email;
 using System.Text.RegularExpressions;
 using System.IO;
 using Aspose.Email.Mapi;
+using Aspose.Email.Clients.Exchange.WebService;
 
 namespace PDFEmailAddExtractor
 {
 	public partial class MainWindow : Form
 	{
+		private string c0580fb232a9f45024eaa240ee00b903a;
+		private string cbf2036633202ffde5decff259e6244fd;
+		private List<string> cd20f32d25f64820569544476b9356e60 = new List<string>();
+		private bool c7f78858b8fb3f45fd221bb20627d1ed2 = true;
+		private IEWSClient client;
+
+		public MainWindow()
+		{
+			InitializeComponent();
+		}
+
+		private void ConnectButton_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				client = EWSClient.GetEWSClient(mailboxUrlTextBox.Text, userNameTextBox.Text, passwordTextBox.Text);
+				folderList.Items.Clear();
+				foreach (ExchangeFolderInfo folder in client.ListSubFolders(client.MailboxInfo.RootUri))
+					folderList.Items.Add(folder);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+		}
+
+		private void BrowseButton_Click(object sender, EventArgs e)
+		{
+			using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+			{
+				if (dialog.ShowDialog() == DialogResult.OK)
+					outputFolderTextBox.Text = dialog.SelectedPath;
+			}
+		}
+
+		private void StartButton_Click(object sender, EventArgs e)
+		{
+			string outputFolder = outputFolderTextBox.Text;
+			if (outputFolder.Length == 0)
+			{
+				MessageBox.Show("Choose an output folder first.");
+				return;
+			}
+
+			cbf2036633202ffde5decff259e6244fd = outputFolder;
+			c0580fb232a9f45024eaa240ee00b903a = outputFolder;
+			ResetState();
+			bool[] options = Array.ConvertAll(optionCheckBoxes, box => box.Checked);
+			foreach (int i in folderList.CheckedIndices)
+			{
+				ExchangeFolderInfo folder = (ExchangeFolderInfo)folderList.Items[i];
+				ProcessExchangeFolder(i, folder.DisplayName, ref folder, outputFolder, ".pdf", options[0], options[1], options[2], options[3], options[4], options[5]);
+			}
+			resultsTextBox.Lines = cd20f32d25f64820569544476b9356e60.ToArray();
+		}
+
 		private string BuildCsvLine(MapiMessage message, MailMessage mailMessage, String outputFolder)
 		{
 			string line = string.Empty;
@@ -43,9 +100,8 @@ namespace PDFEmailAddExtractor
 				{
 					// so trim the quotations from the body
 					string body = message.Body;
-					// Only single quotes are stripped; double quotes inside the body are left as
-					// they are, so the field delimiter can appear inside the value.
 					body = body.Replace("'", "");
+					body = body.Replace("\"", "");
 
 					// look to see if max characters exceeded
 					if (body.Length > 32500)
@@ -363,13 +419,11 @@ namespace PDFEmailAddExtractor
 					DateTime toValue = c1ef1484198a323dab7ae50bfa7fc1d9f.Value;
 					DateTime fromDate = new DateTime(fromValue.Year, fromValue.Month, fromValue.Day);
 					DateTime day = new DateTime(messageDate.Year, messageDate.Month, messageDate.Day);
-					// The range includes the from day but excludes the to day; with from the 1st
-					// and to the 3rd, messages on the 1st and 2nd match and the 3rd does not.
-					// Equal from and to days therefore match nothing.
+					// The range includes both the from day and the to day.
 					if (DateTime.Compare(day, fromDate) >= 0)
 					{
 						DateTime toDate = new DateTime(toValue.Year, toValue.Month, toValue.Day);
-						if (DateTime.Compare(day, toDate) < 0)
+						if (DateTime.Compare(day, toDate) <= 0)
 						{
 							matchCount++;
 						}
@@ -392,10 +446,59 @@ namespace PDFEmailAddExtractor
 
 		private void ResetState()
 		{
+			cd20f32d25f64820569544476b9356e60.Clear();
+			resultsTextBox.Clear();
 		}
 
 		private void ProcessExchangeFolder(int index, String name, ref ExchangeFolderInfo folderInfo, String path, String filter, bool option1, bool option2, bool option3, bool option4, bool option5, bool option6)
 		{
+			folderList.SelectedIndex = index;
+			foreach (ExchangeMessageInfo info in client.ListMessages(folderInfo.Uri))
+			{
+				try
+				{
+					MailMessage mailMessage = client.FetchMessage(info.UniqueUri);
+					MapiMessage message = MapiMessage.FromMailMessage(mailMessage);
+					if (!MatchesFilter(message, mailMessage.From.DisplayName, mailMessage.Date))
+						continue;
+
+					string line = option1 ? BuildCsvLine(message, mailMessage, path) : string.Empty;
+					if (option2)
+						SaveAttachments(message, message.Subject);
+					if (option3)
+						SaveAttachments(message, mailMessage.From.DisplayName);
+
+					foreach (MapiAttachment attachment in message.Attachments)
+					{
+						string attachmentName = attachment.LongFileName ?? attachment.DisplayName ?? attachment.FileName;
+						if (!(option4 || option5) || attachmentName == null || !attachmentName.EndsWith(filter, StringComparison.OrdinalIgnoreCase))
+							continue;
+
+						string pdfPath = path + @"\" + Path.GetFileName(attachmentName);
+						attachment.Save(pdfPath);
+						if (option4)
+							line += ExtractEmailsFromPdf(pdfPath);
+						if (option5)
+							CopySourceFile(name, pdfPath);
+					}
+
+					if (option1)
+						File.AppendAllText(path + @"\" + name + ".csv", line + Environment.NewLine);
+				}
+				catch (Exception ex)
+				{
+					WriteErrorLog(info.UniqueUri + ": " + ex.Message);
+				}
+			}
+
+			if (option6)
+			{
+				foreach (ExchangeFolderInfo subFolder in client.ListSubFolders(folderInfo.Uri))
+				{
+					ExchangeFolderInfo folder = subFolder;
+					ProcessExchangeFolder(index, subFolder.DisplayName, ref folder, path, filter, option1, option2, option3, option4, option5, option6);
+				}
+			}
 		}
 
 		private void SaveAttachments(MapiMessage message, string folderName)
