@@ -471,15 +471,15 @@ namespace PDFEmailAddExtractor
 					foreach (MapiAttachment attachment in message.Attachments)
 					{
 						string attachmentName = attachment.LongFileName ?? attachment.DisplayName ?? attachment.FileName;
-						if (!(option4 || option5) || attachmentName == null || !attachmentName.EndsWith(filter, StringComparison.OrdinalIgnoreCase))
-							continue;
-
-						string pdfPath = path + @"\" + Path.GetFileName(attachmentName);
-						attachment.Save(pdfPath);
-						if (option4)
-							line += ExtractEmailsFromPdf(pdfPath);
-						if (option5)
-							CopySourceFile(name, pdfPath);
+						if ((option4 || option5) && attachmentName != null && attachmentName.EndsWith(filter, StringComparison.OrdinalIgnoreCase))
+						{
+							string pdfPath = path + @"\" + Path.GetFileName(attachmentName);
+							attachment.Save(pdfPath);
+							if (option4)
+								line += ExtractEmailsFromPdf(pdfPath);
+							if (option5)
+								CopySourceFile(name, pdfPath);
+						}
 					}
 
 					if (option1)
