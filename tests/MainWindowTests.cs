@@ -110,9 +110,8 @@ namespace PDFEmailAddExtractor.Tests
 			Assert.Contains("Lunch", Run(Filter("c265d61f016743edaf5a8dd7269296ace", "cd3099a7fa60b1ea77dc153dcbc8427c9", "EVE"), 1)[0]);
 			Assert.Empty(Run(Filter("c1818ee8097b363b0410c51f1e3b11507", "ce05b829de815260e2fc70b4f6e40ecc0", "report")
 				+ Filter("cd35a64015a1f2075cc0f4eb5b168a062", "cab31499bd775bc06d779d534da6f3de9", "dan"), 1));
-			Assert.Contains("Report", Run(Dates(1, 1), 1)[0]);
-			Assert.Contains("Lunch", Run(Dates(2, 5), 1)[0]);
-			Assert.Single(Run(Dates(2, 5), 1));
+			Assert.Contains("Report", Assert.Single(Run(Dates(1, 1), 1)));
+			Assert.Contains("Lunch", Assert.Single(Run(Dates(2, 5), 1)));
 		}
 
 		[Fact]
