@@ -89,7 +89,8 @@ namespace PDFEmailAddExtractor
 
 				try
 				{
-					line = line + quote + message.Subject + quote + comma;
+					// Double quotes in the subject are doubled so the quoted field stays whole.
+					line = line + quote + message.Subject.Replace("\"", "\"\"") + quote + comma;
 				}
 				catch
 				{
@@ -135,6 +136,7 @@ namespace PDFEmailAddExtractor
 				{
 					string address = message.DisplayTo;
 					address = address.Replace("'", "");
+					address = address.Replace("\"", "");
 					address = address.Replace("/", A.cee154428c32a03aaf8d5ec4ebca0fc5c.c00417074476f5c82ed32ddc27091d6a3(30337));
 
 					line = line + quote + address + quote + comma;
@@ -148,6 +150,7 @@ namespace PDFEmailAddExtractor
 				{
 					string address = message.DisplayCc;
 					address = address.Replace("'", "");
+					address = address.Replace("\"", "");
 					address = address.Replace("/", A.cee154428c32a03aaf8d5ec4ebca0fc5c.c00417074476f5c82ed32ddc27091d6a3(30337));
 
 					line = line + quote + address + quote + comma;
@@ -305,8 +308,8 @@ namespace PDFEmailAddExtractor
 				if (c1818ee8097b363b0410c51f1e3b11507.Checked)
 				{
 					filterCount++;
-					// Characters that are not allowed in file names are turned into underscores
-					// before matching, so search text containing such a character can never match.
+					// Characters that are not allowed in file names are turned into underscores in
+					// both the subject and the search text before matching.
 					if (subject.Length > 0)
 					{
 						subject = subject.Replace(':', '_');
@@ -323,6 +326,8 @@ namespace PDFEmailAddExtractor
 					}
 
 					String text = ce05b829de815260e2fc70b4f6e40ecc0.Text.ToString();
+					foreach (char c in ":*?><|\"\\/\t\n")
+						text = text.Replace(c, '_');
 					// An empty subject or empty search text counts as a miss, while the filter is
 					// still counted as active.
 					if (subject.Length > 0 && text.Length > 0)
@@ -359,8 +364,10 @@ namespace PDFEmailAddExtractor
 					}
 
 					String text = cab31499bd775bc06d779d534da6f3de9.Text.ToString();
+					foreach (char c in ":*?><|\"\\/\t\n")
+						text = text.Replace(c, '_');
 					// The sender is checked the same way as the subject: a case-insensitive
-					// substring match after the same underscore replacement.
+					// substring match after the same underscore replacement on both sides.
 					if (sender.Length > 0 && text.Length > 0)
 					{
 						if (sender.ToLower().IndexOf(text.ToLower(), 0) != -1)
@@ -395,6 +402,8 @@ namespace PDFEmailAddExtractor
 					}
 
 					String text = cd3099a7fa60b1ea77dc153dcbc8427c9.Text.ToString();
+					foreach (char c in ":*?><|\"\\/\t\n")
+						text = text.Replace(c, '_');
 					if (displayTo.Length > 0 && text.Length > 0)
 					{
 						if (displayTo.ToLower().IndexOf(text.ToLower(), 0) != -1)
@@ -557,10 +566,17 @@ namespace PDFEmailAddExtractor
 
 					string path = folder + @"\" + Path.GetFileName(name);
 					// An existing file with the same name is never overwritten, so the first
-					// attachment saved under a name keeps it.
-					if (!File.Exists(path))
+					// attachment saved under a name keeps it. A failed save of one attachment is
+					// swallowed so the rest are still tried.
+					try
 					{
-						attachment.Save(path);
+						if (!File.Exists(path))
+						{
+							attachment.Save(path);
+						}
+					}
+					catch
+					{
 					}
 				}
 			}
@@ -622,10 +638,8 @@ namespace PDFEmailAddExtractor
 				String prefix = string.Empty;
 				try
 				{
-					// IndexOf finds the first occurrence at or after searchStart. searchStart only
-					// moves forward when position is at least 2, so a match near the start of the
-					// text can pin the search position there.
-					int position = textToScrape.IndexOf(match.Value, searchStart);
+					// The position is where the current match starts.
+					int position = match.Index;
 					if (position - 2 >= 0)
 					{
 						searchStart = position + 1;
@@ -735,8 +749,9 @@ namespace PDFEmailAddExtractor
 							{
 								string existing = cd20f32d25f64820569544476b9356e60[i];
 								// An entry counts as a duplicate when an address already held
-								// contains it, or contains its first word, ignoring case.
-								if (existing.IndexOf(email, 0, StringComparison.OrdinalIgnoreCase) != -1)
+								// contains it as a whole address, or contains its first word,
+								// ignoring case.
+								if (Regex.IsMatch(existing, @"(?<![\w.%+-])" + Regex.Escape(email) + @"(?![\w.-])", RegexOptions.IgnoreCase))
 								{
 									found = true;
 									break;

@@ -19,7 +19,7 @@ namespace PDFEmailAddExtractor.Tests
 			output = Path.Combine(root, "out");
 			Directory.CreateDirectory(Path.Combine(inbox, "Sub"));
 			Directory.CreateDirectory(output);
-			WriteMessage(inbox, "1.eml", "Report: Q1", "Ann Lee <ann@example.com>", "Bob Stone <bob@example.com>", "Say \"hi\" it's", 1, true);
+			WriteMessage(inbox, "1.eml", "Report: \"Q1\"", "Ann Lee <ann@example.com>", "Bob Stone <bob@example.com>", "Say \"hi\" it's", 1, true);
 			WriteMessage(inbox, "2.eml", "Lunch", "Dan Moss <dan@example.com>", "Eve Hall <eve@example.com>", new string('x', 40000), 2, false);
 			WriteMessage(Path.Combine(inbox, "Sub"), "3.eml", "Note", "Fay <fay@example.com>", "Bob Stone <bob@example.com>", "sub", 3, false);
 		}
@@ -33,12 +33,15 @@ namespace PDFEmailAddExtractor.Tests
 		{
 			BodyBuilder builder = new BodyBuilder { TextBody = body };
 			if (pdf)
+			{
+				((MimePart)builder.Attachments.Add("unnamed", new byte[1])).FileName = null;
 				builder.Attachments.Add("report.pdf", Encoding.ASCII.GetBytes("%PDF-1.4 new"));
+			}
 			MimeMessage message = new MimeMessage { Subject = subject, Date = new DateTime(2026, 3, day, 12, 0, 0), Body = builder.ToMessageBody() };
 			message.From.Add(MailboxAddress.Parse(from));
 			message.To.Add(MailboxAddress.Parse(to));
 			if (pdf)
-				message.Cc.Add(MailboxAddress.Parse("Cat <cat@example.com>"));
+				message.Cc.Add(MailboxAddress.Parse("\"Cat \\\"Kit\\\"\" <cat@example.com>"));
 			message.WriteTo(Path.Combine(folder, file));
 		}
 
@@ -93,9 +96,9 @@ namespace PDFEmailAddExtractor.Tests
 			string[] lines = Run(null, 1, 2, 6);
 
 			Assert.Equal(2, lines.Length);
-			Assert.StartsWith("\"" + new DateTime(2026, 3, 1, 12, 0, 0) + "\",\"Report: Q1\",\"Say hi its", lines[0]);
-			Assert.Contains("\",\"ann@example.com\",\"Bob Stone\",\"Cat\",", lines[0]);
-			Assert.True(File.Exists(Path.Combine(output, "Report_ Q1", "report.pdf")));
+			Assert.StartsWith("\"" + new DateTime(2026, 3, 1, 12, 0, 0) + "\",\"Report: \"\"Q1\"\"\",\"Say hi its", lines[0]);
+			Assert.Contains("\",\"ann@example.com\",\"Bob Stone\",\"Cat Kit\",", lines[0]);
+			Assert.True(File.Exists(Path.Combine(output, "Report_ _Q1_", "report.pdf")));
 			Assert.Contains("\"Note\"", File.ReadAllText(Path.Combine(output, "Sub.csv")));
 
 			Run(null, 1);
@@ -105,7 +108,7 @@ namespace PDFEmailAddExtractor.Tests
 		[Fact]
 		public void TickedFiltersMustAllMatch()
 		{
-			Assert.Single(Run(Filter("c1818ee8097b363b0410c51f1e3b11507", "ce05b829de815260e2fc70b4f6e40ecc0", "REPORT"), 1));
+			Assert.Single(Run(Filter("c1818ee8097b363b0410c51f1e3b11507", "ce05b829de815260e2fc70b4f6e40ecc0", "REPORT: \"Q1\""), 1));
 			Assert.Contains("Lunch", Run(Filter("cd35a64015a1f2075cc0f4eb5b168a062", "cab31499bd775bc06d779d534da6f3de9", "dan"), 1)[0]);
 			Assert.Contains("Lunch", Run(Filter("c265d61f016743edaf5a8dd7269296ace", "cd3099a7fa60b1ea77dc153dcbc8427c9", "EVE"), 1)[0]);
 			Assert.Empty(Run(Filter("c1818ee8097b363b0410c51f1e3b11507", "ce05b829de815260e2fc70b4f6e40ecc0", "report")
@@ -125,7 +128,7 @@ namespace PDFEmailAddExtractor.Tests
 		[Fact]
 		public void SavedAttachmentIsNotOverwritten()
 		{
-			string saved = Path.Combine(output, "Report_ Q1", "report.pdf");
+			string saved = Path.Combine(output, "Report_ _Q1_", "report.pdf");
 			Run(window => { Directory.CreateDirectory(Path.GetDirectoryName(saved)); File.WriteAllText(saved, "old"); }, 2);
 
 			Assert.Equal("old", File.ReadAllText(saved));
