@@ -630,7 +630,6 @@ namespace PDFEmailAddExtractor
 			// Set up regular expression the match
 			Regex regex = new Regex(A.cee154428c32a03aaf8d5ec4ebca0fc5c.c00417074476f5c82ed32ddc27091d6a3(30427), RegexOptions.IgnoreCase);
 
-			int searchStart = 0;
 			Match match = regex.Match(textToScrape);
 
 			while (match.Success)
@@ -642,7 +641,6 @@ namespace PDFEmailAddExtractor
 					int position = match.Index;
 					if (position - 2 >= 0)
 					{
-						searchStart = position + 1;
 						char quote = '"';
 						string before = textToScrape.Substring(position - 2, 2);
 						// When the two characters before the address are a quote followed by a
