@@ -12,8 +12,8 @@ namespace PDFEmailAddExtractor
 {
 	public partial class MainWindow : Form
 	{
-		private string c0580fb232a9f45024eaa240ee00b903a;
-		private string cbf2036633202ffde5decff259e6244fd;
+		private string logFolder;
+		private string rootFolder;
 		private List<string> cd20f32d25f64820569544476b9356e60 = new List<string>();
 		private bool c7f78858b8fb3f45fd221bb20627d1ed2 = true;
 		private IEWSClient client;
@@ -56,8 +56,8 @@ namespace PDFEmailAddExtractor
 				return;
 			}
 
-			cbf2036633202ffde5decff259e6244fd = outputFolder;
-			c0580fb232a9f45024eaa240ee00b903a = outputFolder;
+			rootFolder = outputFolder;
+			logFolder = outputFolder;
 			ResetState();
 			bool[] options = Array.ConvertAll(optionCheckBoxes, box => box.Checked);
 			foreach (int i in folderList.CheckedIndices)
@@ -252,7 +252,7 @@ namespace PDFEmailAddExtractor
 				FileStream fs = null;
 				// The log goes into a fixed file inside the folder held by the field, and every
 				// message is appended as one line.
-				string filename = c0580fb232a9f45024eaa240ee00b903a + @"\iSuiteAddExtractErrorLog.txt";
+				string filename = logFolder + @"\iSuiteAddExtractErrorLog.txt";
 
 				fileInfo = new FileInfo(filename);
 
@@ -547,7 +547,7 @@ namespace PDFEmailAddExtractor
 					else if (null != attachment.FileName)
 						name = attachment.FileName;
 
-					string folder = cbf2036633202ffde5decff259e6244fd + @"\" + folderName;
+					string folder = rootFolder + @"\" + folderName;
 					try
 					{
 						if (!Directory.Exists(folder))
@@ -557,7 +557,7 @@ namespace PDFEmailAddExtractor
 					{
 						// If the named folder cannot be created, the attachment goes into a fixed
 						// fallback folder under the same root.
-						folder = cbf2036633202ffde5decff259e6244fd + @"\" + A.cee154428c32a03aaf8d5ec4ebca0fc5c.c00417074476f5c82ed32ddc27091d6a3(30404);
+						folder = rootFolder + @"\" + A.cee154428c32a03aaf8d5ec4ebca0fc5c.c00417074476f5c82ed32ddc27091d6a3(30404);
 						if (!Directory.Exists(folder))
 						{
 							Directory.CreateDirectory(folder);
@@ -589,7 +589,7 @@ namespace PDFEmailAddExtractor
 		{
 			try
 			{
-				string folder = cbf2036633202ffde5decff259e6244fd + @"\" + folderName;
+				string folder = rootFolder + @"\" + folderName;
 				if (!System.IO.Directory.Exists(folder))
 				{
 					// create a directory if it does not exist
