@@ -10,15 +10,15 @@ namespace PDFEmailAddExtractor
 		private TextBox passwordTextBox;
 		private Button connectButton;
 		private CheckedListBox folderList;
-		private CheckBox c1818ee8097b363b0410c51f1e3b11507;
-		private TextBox ce05b829de815260e2fc70b4f6e40ecc0;
-		private CheckBox cd35a64015a1f2075cc0f4eb5b168a062;
-		private TextBox cab31499bd775bc06d779d534da6f3de9;
-		private CheckBox c265d61f016743edaf5a8dd7269296ace;
-		private TextBox cd3099a7fa60b1ea77dc153dcbc8427c9;
-		private CheckBox ce97f39c6e0fe2ef2a109a6402208556e;
-		private DateTimePicker ced8b5bebcdf9660f120b515b9bb93dd4;
-		private DateTimePicker c1ef1484198a323dab7ae50bfa7fc1d9f;
+		private CheckBox subjectFilterCheckBox;
+		private TextBox subjectFilterTextBox;
+		private CheckBox senderFilterCheckBox;
+		private TextBox senderFilterTextBox;
+		private CheckBox toFilterCheckBox;
+		private TextBox toFilterTextBox;
+		private CheckBox dateFilterCheckBox;
+		private DateTimePicker fromDatePicker;
+		private DateTimePicker toDatePicker;
 		private CheckBox[] optionCheckBoxes = new CheckBox[6];
 		private TextBox outputFolderTextBox;
 		private Button browseButton;
@@ -40,16 +40,16 @@ namespace PDFEmailAddExtractor
 			AddLabel("Folders:", 12, 75);
 			folderList = Add(new CheckedListBox { DisplayMember = "DisplayName", Height = 150, CheckOnClick = true }, "folderList", 12, 95, 250);
 
-			c1818ee8097b363b0410c51f1e3b11507 = Add(new CheckBox { Text = "Subject contains:" }, "c1818ee8097b363b0410c51f1e3b11507", 280, 95, 130);
-			ce05b829de815260e2fc70b4f6e40ecc0 = Add(new TextBox(), "ce05b829de815260e2fc70b4f6e40ecc0", 415, 95, 200);
-			cd35a64015a1f2075cc0f4eb5b168a062 = Add(new CheckBox { Text = "Sender contains:" }, "cd35a64015a1f2075cc0f4eb5b168a062", 280, 125, 130);
-			cab31499bd775bc06d779d534da6f3de9 = Add(new TextBox(), "cab31499bd775bc06d779d534da6f3de9", 415, 125, 200);
-			c265d61f016743edaf5a8dd7269296ace = Add(new CheckBox { Text = "To contains:" }, "c265d61f016743edaf5a8dd7269296ace", 280, 155, 130);
-			cd3099a7fa60b1ea77dc153dcbc8427c9 = Add(new TextBox(), "cd3099a7fa60b1ea77dc153dcbc8427c9", 415, 155, 200);
-			ce97f39c6e0fe2ef2a109a6402208556e = Add(new CheckBox { Text = "Date from:" }, "ce97f39c6e0fe2ef2a109a6402208556e", 280, 185, 130);
-			ced8b5bebcdf9660f120b515b9bb93dd4 = Add(new DateTimePicker { Format = DateTimePickerFormat.Short }, "ced8b5bebcdf9660f120b515b9bb93dd4", 415, 185, 200);
+			subjectFilterCheckBox = Add(new CheckBox { Text = "Subject contains:" }, "subjectFilterCheckBox", 280, 95, 130);
+			subjectFilterTextBox = Add(new TextBox(), "subjectFilterTextBox", 415, 95, 200);
+			senderFilterCheckBox = Add(new CheckBox { Text = "Sender contains:" }, "senderFilterCheckBox", 280, 125, 130);
+			senderFilterTextBox = Add(new TextBox(), "senderFilterTextBox", 415, 125, 200);
+			toFilterCheckBox = Add(new CheckBox { Text = "To contains:" }, "toFilterCheckBox", 280, 155, 130);
+			toFilterTextBox = Add(new TextBox(), "toFilterTextBox", 415, 155, 200);
+			dateFilterCheckBox = Add(new CheckBox { Text = "Date from:" }, "dateFilterCheckBox", 280, 185, 130);
+			fromDatePicker = Add(new DateTimePicker { Format = DateTimePickerFormat.Short }, "fromDatePicker", 415, 185, 200);
 			AddLabel("to:", 380, 218);
-			c1ef1484198a323dab7ae50bfa7fc1d9f = Add(new DateTimePicker { Format = DateTimePickerFormat.Short }, "c1ef1484198a323dab7ae50bfa7fc1d9f", 415, 215, 200);
+			toDatePicker = Add(new DateTimePicker { Format = DateTimePickerFormat.Short }, "toDatePicker", 415, 215, 200);
 
 			string[] options = { "Export messages to CSV", "Save attachments by subject", "Save attachments by sender",
 				"Extract addresses from PDF attachments", "Copy PDF attachments by folder", "Include subfolders" };

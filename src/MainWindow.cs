@@ -305,7 +305,7 @@ namespace PDFEmailAddExtractor
 
 			try
 			{
-				if (c1818ee8097b363b0410c51f1e3b11507.Checked)
+				if (subjectFilterCheckBox.Checked)
 				{
 					filterCount++;
 					// Characters that are not allowed in file names are turned into underscores in
@@ -325,7 +325,7 @@ namespace PDFEmailAddExtractor
 						subject = subject.Replace("\n", "_");
 					}
 
-					String text = ce05b829de815260e2fc70b4f6e40ecc0.Text.ToString();
+					String text = subjectFilterTextBox.Text.ToString();
 					foreach (char c in ":*?><|\"\\/\t\n")
 						text = text.Replace(c, '_');
 					// An empty subject or empty search text counts as a miss, while the filter is
@@ -345,7 +345,7 @@ namespace PDFEmailAddExtractor
 
 			try
 			{
-				if (cd35a64015a1f2075cc0f4eb5b168a062.Checked)
+				if (senderFilterCheckBox.Checked)
 				{
 					filterCount++;
 					if (sender.Length > 0)
@@ -363,7 +363,7 @@ namespace PDFEmailAddExtractor
 						sender = sender.Replace("\n", "_");
 					}
 
-					String text = cab31499bd775bc06d779d534da6f3de9.Text.ToString();
+					String text = senderFilterTextBox.Text.ToString();
 					foreach (char c in ":*?><|\"\\/\t\n")
 						text = text.Replace(c, '_');
 					// The sender is checked the same way as the subject: a case-insensitive
@@ -383,7 +383,7 @@ namespace PDFEmailAddExtractor
 
 			try
 			{
-				if (c265d61f016743edaf5a8dd7269296ace.Checked)
+				if (toFilterCheckBox.Checked)
 				{
 					filterCount++;
 					if (displayTo.Length > 0)
@@ -401,7 +401,7 @@ namespace PDFEmailAddExtractor
 						displayTo = displayTo.Replace("\n", "_");
 					}
 
-					String text = cd3099a7fa60b1ea77dc153dcbc8427c9.Text.ToString();
+					String text = toFilterTextBox.Text.ToString();
 					foreach (char c in ":*?><|\"\\/\t\n")
 						text = text.Replace(c, '_');
 					if (displayTo.Length > 0 && text.Length > 0)
@@ -419,13 +419,13 @@ namespace PDFEmailAddExtractor
 
 			try
 			{
-				if (ce97f39c6e0fe2ef2a109a6402208556e.Checked)
+				if (dateFilterCheckBox.Checked)
 				{
 					filterCount++;
 					// check if the message date lies between the from date
 					// and the to date chosen by the user
-					DateTime fromValue = ced8b5bebcdf9660f120b515b9bb93dd4.Value;
-					DateTime toValue = c1ef1484198a323dab7ae50bfa7fc1d9f.Value;
+					DateTime fromValue = fromDatePicker.Value;
+					DateTime toValue = toDatePicker.Value;
 					DateTime fromDate = new DateTime(fromValue.Year, fromValue.Month, fromValue.Day);
 					DateTime day = new DateTime(messageDate.Year, messageDate.Month, messageDate.Day);
 					// The range includes both the from day and the to day.

@@ -50,7 +50,7 @@ namespace PDFEmailAddExtractor.Tests
 			return (T)window.Controls.Find(name, true)[0];
 		}
 
-		// Runs the job from the window as a user does and returns the lines of Inbox.csv.
+		// Runs the program from the window as a user does and returns the lines of Inbox.csv.
 		private string[] Run(Action<MainWindow> setup, params int[] options)
 		{
 			Directory.Delete(output, true);
@@ -84,9 +84,9 @@ namespace PDFEmailAddExtractor.Tests
 		{
 			return window =>
 			{
-				Find<CheckBox>(window, "ce97f39c6e0fe2ef2a109a6402208556e").Checked = true;
-				Find<DateTimePicker>(window, "ced8b5bebcdf9660f120b515b9bb93dd4").Value = new DateTime(2026, 3, fromDay);
-				Find<DateTimePicker>(window, "c1ef1484198a323dab7ae50bfa7fc1d9f").Value = new DateTime(2026, 3, toDay);
+				Find<CheckBox>(window, "dateFilterCheckBox").Checked = true;
+				Find<DateTimePicker>(window, "fromDatePicker").Value = new DateTime(2026, 3, fromDay);
+				Find<DateTimePicker>(window, "toDatePicker").Value = new DateTime(2026, 3, toDay);
 			};
 		}
 
@@ -108,11 +108,11 @@ namespace PDFEmailAddExtractor.Tests
 		[Fact]
 		public void TickedFiltersMustAllMatch()
 		{
-			Assert.Single(Run(Filter("c1818ee8097b363b0410c51f1e3b11507", "ce05b829de815260e2fc70b4f6e40ecc0", "REPORT: \"Q1\""), 1));
-			Assert.Contains("Lunch", Run(Filter("cd35a64015a1f2075cc0f4eb5b168a062", "cab31499bd775bc06d779d534da6f3de9", "dan"), 1)[0]);
-			Assert.Contains("Lunch", Run(Filter("c265d61f016743edaf5a8dd7269296ace", "cd3099a7fa60b1ea77dc153dcbc8427c9", "EVE"), 1)[0]);
-			Assert.Empty(Run(Filter("c1818ee8097b363b0410c51f1e3b11507", "ce05b829de815260e2fc70b4f6e40ecc0", "report")
-				+ Filter("cd35a64015a1f2075cc0f4eb5b168a062", "cab31499bd775bc06d779d534da6f3de9", "dan"), 1));
+			Assert.Single(Run(Filter("subjectFilterCheckBox", "subjectFilterTextBox", "REPORT: \"Q1\""), 1));
+			Assert.Contains("Lunch", Run(Filter("senderFilterCheckBox", "senderFilterTextBox", "dan"), 1)[0]);
+			Assert.Contains("Lunch", Run(Filter("toFilterCheckBox", "toFilterTextBox", "EVE"), 1)[0]);
+			Assert.Empty(Run(Filter("subjectFilterCheckBox", "subjectFilterTextBox", "report")
+				+ Filter("senderFilterCheckBox", "senderFilterTextBox", "dan"), 1));
 			Assert.Contains("Report", Assert.Single(Run(Dates(1, 1), 1)));
 			Assert.Contains("Lunch", Assert.Single(Run(Dates(2, 5), 1)));
 		}
