@@ -63,7 +63,7 @@ namespace PDFEmailAddExtractor
 			foreach (int i in folderList.CheckedIndices)
 			{
 				ExchangeFolderInfo folder = (ExchangeFolderInfo)folderList.Items[i];
-				ProcessExchangeFolder(i, folder.DisplayName, ref folder, outputFolder, ".pdf", options[0], options[1], options[2], options[3], options[4], options[5]);
+				ProcessExchangeFolder(i, folder.DisplayName, folder, outputFolder, ".pdf", options[0], options[1], options[2], options[3], options[4], options[5]);
 			}
 			resultsTextBox.Lines = cd20f32d25f64820569544476b9356e60.ToArray();
 		}
@@ -459,7 +459,7 @@ namespace PDFEmailAddExtractor
 			resultsTextBox.Clear();
 		}
 
-		private void ProcessExchangeFolder(int index, String name, ref ExchangeFolderInfo folderInfo, String path, String filter, bool option1, bool option2, bool option3, bool option4, bool option5, bool option6)
+		private void ProcessExchangeFolder(int index, String name, ExchangeFolderInfo folderInfo, String path, String filter, bool exportCsv, bool saveBySubject, bool saveBySender, bool extractAddresses, bool copyPdfs, bool includeSubfolders)
 		{
 			folderList.SelectedIndex = index;
 			foreach (ExchangeMessageInfo info in client.ListMessages(folderInfo.Uri))
@@ -471,27 +471,27 @@ namespace PDFEmailAddExtractor
 					if (!MatchesFilter(message, mailMessage.From.DisplayName, mailMessage.Date))
 						continue;
 
-					string line = option1 ? BuildCsvLine(message, mailMessage, path) : string.Empty;
-					if (option2)
+					string line = exportCsv ? BuildCsvLine(message, mailMessage, path) : string.Empty;
+					if (saveBySubject)
 						SaveAttachments(message, message.Subject);
-					if (option3)
+					if (saveBySender)
 						SaveAttachments(message, mailMessage.From.DisplayName);
 
 					foreach (MapiAttachment attachment in message.Attachments)
 					{
 						string attachmentName = attachment.LongFileName ?? attachment.DisplayName ?? attachment.FileName;
-						if ((option4 || option5) && attachmentName != null && attachmentName.EndsWith(filter, StringComparison.OrdinalIgnoreCase))
+						if ((extractAddresses || copyPdfs) && attachmentName != null && attachmentName.EndsWith(filter, StringComparison.OrdinalIgnoreCase))
 						{
 							string pdfPath = path + @"\" + Path.GetFileName(attachmentName);
 							attachment.Save(pdfPath);
-							if (option4)
+							if (extractAddresses)
 								line += ExtractEmailsFromPdf(pdfPath);
-							if (option5)
+							if (copyPdfs)
 								CopySourceFile(name, pdfPath);
 						}
 					}
 
-					if (option1)
+					if (exportCsv)
 						File.AppendAllText(path + @"\" + name + ".csv", line + Environment.NewLine);
 				}
 				catch (Exception ex)
@@ -500,12 +500,11 @@ namespace PDFEmailAddExtractor
 				}
 			}
 
-			if (option6)
+			if (includeSubfolders)
 			{
 				foreach (ExchangeFolderInfo subFolder in client.ListSubFolders(folderInfo.Uri))
 				{
-					ExchangeFolderInfo folder = subFolder;
-					ProcessExchangeFolder(index, subFolder.DisplayName, ref folder, path, filter, option1, option2, option3, option4, option5, option6);
+					ProcessExchangeFolder(index, subFolder.DisplayName, subFolder, path, filter, exportCsv, saveBySubject, saveBySender, extractAddresses, copyPdfs, includeSubfolders);
 				}
 			}
 		}
