@@ -278,10 +278,9 @@ namespace PDFEmailAddExtractor
 		/// Returns true when no filter box is ticked, otherwise only when every ticked filter
 		/// matched.
 		/// </summary>
-		private bool MatchesFilter(MapiMessage message, String senderName, DateTime date)
+		private bool MatchesFilter(MapiMessage message, String sender, DateTime date)
 		{
 			string subject = message.Subject;
-			string sender = senderName;
 
 			string displayTo = string.Empty;
 			try
@@ -325,7 +324,7 @@ namespace PDFEmailAddExtractor
 						subject = subject.Replace("\n", "_");
 					}
 
-					String text = subjectFilterTextBox.Text.ToString();
+					String text = subjectFilterTextBox.Text;
 					foreach (char c in ":*?><|\"\\/\t\n")
 						text = text.Replace(c, '_');
 					// An empty subject or empty search text counts as a miss, while the filter is
@@ -363,7 +362,7 @@ namespace PDFEmailAddExtractor
 						sender = sender.Replace("\n", "_");
 					}
 
-					String text = senderFilterTextBox.Text.ToString();
+					String text = senderFilterTextBox.Text;
 					foreach (char c in ":*?><|\"\\/\t\n")
 						text = text.Replace(c, '_');
 					// The sender is checked the same way as the subject: a case-insensitive
@@ -401,7 +400,7 @@ namespace PDFEmailAddExtractor
 						displayTo = displayTo.Replace("\n", "_");
 					}
 
-					String text = toFilterTextBox.Text.ToString();
+					String text = toFilterTextBox.Text;
 					foreach (char c in ":*?><|\"\\/\t\n")
 						text = text.Replace(c, '_');
 					if (displayTo.Length > 0 && text.Length > 0)
@@ -704,7 +703,7 @@ namespace PDFEmailAddExtractor
 				{
 					try
 					{
-						string email = emails[index].ToString();
+						string email = emails[index];
 
 						char quote = '"';
 						// An entry that begins with a quote is made into a quoted field: inner
